@@ -34,7 +34,7 @@ namespace RDP_TEST3.Tests
                 }
             }
 
-            var database = Path.Combine(folder, @"C:\KGYLDATA\JALVANIX\ELDENEX", "jalvanixDB.db");
+            var database = Path.Combine(folder, Global.defaultFileLocation, Global.databaseName);
             using (var conn = new SqliteConnection($"Data Source={database}"))
             {
                 conn.Open();
@@ -61,11 +61,12 @@ namespace RDP_TEST3.Tests
         public void DatabaseErrorIsShownAndNotThrown()
         {
             var folder = NewFolder();
-            File.WriteAllText(Path.Combine(folder, Global.databaseName), "not a database\n");
+            var database = Path.Combine(folder, Global.databaseName);
+            File.WriteAllText(database, "not a database\n");
             var location = Global.defaultFileLocation;
             var connection = Global.JALVANIXConnection;
             Global.defaultFileLocation = folder;
-            Global.JALVANIXConnection = $"Data Source={Path.Combine(folder, Global.databaseName)}";
+            Global.JALVANIXConnection = $"Data Source={database}";
 
             Form shown = null;
             var timer = new Timer { Interval = 100 };
