@@ -36,7 +36,7 @@ namespace RDP_TEST3.ProjectClass
             try
             {
                 // Opening this connection creates an empty database file if none exists yet.
-                using (var conn = new Microsoft.Data.Sqlite.SqliteConnection(Global.JALVANIXConnection))
+                using (var conn = new SqliteConnection(Global.JALVANIXConnection))
                 {
                     conn.Open();
                     SqliteCommand command = conn.CreateCommand();
@@ -72,7 +72,7 @@ namespace RDP_TEST3.ProjectClass
         {
             try
             {
-                using (var conn = new Microsoft.Data.Sqlite.SqliteConnection(Global.JALVANIXConnection))
+                using (var conn = new SqliteConnection(Global.JALVANIXConnection))
                 {
                     conn.Open();
 
@@ -102,7 +102,7 @@ namespace RDP_TEST3.ProjectClass
         {
             try
             {
-                using (var conn = new Microsoft.Data.Sqlite.SqliteConnection(Global.JALVANIXConnection))
+                using (var conn = new SqliteConnection(Global.JALVANIXConnection))
                 {
                     conn.Open();
 
@@ -131,7 +131,7 @@ namespace RDP_TEST3.ProjectClass
         {
             try
             {
-                using (var conn = new Microsoft.Data.Sqlite.SqliteConnection(Global.JALVANIXConnection))
+                using (var conn = new SqliteConnection(Global.JALVANIXConnection))
                 {
 
                     conn.Open();
